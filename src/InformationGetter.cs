@@ -1,0 +1,7 @@
+/// <summary>
+/// 言語番号（StartUP.Languageと比較する）
+/// </summary>
+public static class InformationGetter {
+
+    public const int English = 1;
+}
