@@ -82,6 +82,11 @@ namespace UnityEngine
             return AddComponent(t);
         }
 
+        public T[] GetComponents<T>() where T : Component
+        {
+            return components.OfType<T>().ToArray();
+        }
+
         public T GetComponentInChildren<T>() where T : Component
         {
             T found = GetComponentsInChildren<T>().FirstOrDefault();

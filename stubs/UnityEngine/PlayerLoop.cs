@@ -58,6 +58,7 @@ namespace UnityEngine
             pendingScene = null;
             ActiveScene = name;
             SceneBuilder(name);
+            StartNew();
         }
 
         /// <summary>Runs one frame of the given seconds with the given touches and held keys.</summary>
@@ -67,11 +68,7 @@ namespace UnityEngine
             Time.deltaTime = seconds * Time.timeScale;
             Time.time += Time.deltaTime;
 
-            foreach (MonoBehaviour b in Behaviours().Where(b => !started.Contains(b)).ToList())
-            {
-                started.Add(b);
-                Call(b, "Start");
-            }
+            StartNew();
             foreach (MonoBehaviour b in Behaviours().Where(b => b.enabled).ToList())
             {
                 Call(b, "Update");
@@ -100,6 +97,16 @@ namespace UnityEngine
             destroyed.Clear();
             Input.SetFrame(new Touch[0], new KeyCode[0]);
             if (pendingScene != null) LoadScene(pendingScene);
+        }
+
+        /// <summary>Calls Start once on each behaviour that has not started yet.</summary>
+        private static void StartNew()
+        {
+            foreach (MonoBehaviour b in Behaviours().Where(b => !started.Contains(b)).ToList())
+            {
+                started.Add(b);
+                Call(b, "Start");
+            }
         }
 
         private static IEnumerable<MonoBehaviour> Behaviours()
