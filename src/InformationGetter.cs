@@ -4,4 +4,5 @@
 public static class InformationGetter {
 
     public const int English = 1;
+    public const int Japanese = 2;
 }

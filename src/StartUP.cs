@@ -411,6 +411,24 @@ public class StartUP : MonoBehaviour {
     }
 
     /// <summary>
+    /// 英語ボタンのクリック処理
+    /// </summary>
+    public void EnglishButton_Clicked() {
+        Language = InformationGetter.English;
+        EnableJapaneseButton();
+        DisableEnglishButton();
+    }
+
+    /// <summary>
+    /// 日本語ボタンのクリック処理
+    /// </summary>
+    public void JapaneseButton_Clicked() {
+        Language = InformationGetter.Japanese;
+        EnableEnglishButton();
+        DisableJapaneseButton();
+    }
+
+    /// <summary>
     /// ●ボタンのクリック処理
     /// </summary>
     public void SoundButton_Clicked() {

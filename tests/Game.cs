@@ -19,9 +19,9 @@ public sealed class Game : IDisposable
     public readonly string Dir;
     public readonly Host Host;
 
-    public Game(Action<string> prepare = null, string rankingUrl = null)
+    public Game(Action<string> prepare = null, string rankingUrl = null, string dir = null)
     {
-        Dir = Path.Combine(Path.GetTempPath(), "cubepuzzle3d-tests", Guid.NewGuid().ToString("N"));
+        Dir = dir ?? Path.Combine(Path.GetTempPath(), "cubepuzzle3d-tests", Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(Dir);
         // The scripts keep static state across scenes: a new start of the program begins from their initial values.
         foreach (var field in Initial) field.Key.SetValue(null, field.Value);
@@ -43,6 +43,28 @@ public sealed class Game : IDisposable
     public string File(string name)
     {
         return System.IO.File.ReadAllText(Path.Combine(Dir, name));
+    }
+
+    public static void Write(string dir, string name, string text)
+    {
+        System.IO.File.WriteAllText(Path.Combine(dir, name), text);
+    }
+
+    /// <summary>What the commands print to the console (the share sheet, OpenURL).</summary>
+    public string Output(params string[] commands)
+    {
+        TextWriter console = Console.Out;
+        StringWriter output = new StringWriter();
+        Console.SetOut(output);
+        try
+        {
+            Do(commands);
+        }
+        finally
+        {
+            Console.SetOut(console);
+        }
+        return output.ToString();
     }
 
     public void Dispose()
