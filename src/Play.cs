@@ -1579,6 +1579,7 @@ public class Play : MonoBehaviour {
                     UndoDirection.RemoveAt(0);
                     UndoIndex.RemoveAt(0);
                     UndoAngle.RemoveAt(0);
+                    indexUndo--;
                 }
             } else {
                 // A new move after some undos discards the redo tail before it is appended, as in
