@@ -106,9 +106,17 @@ public sealed class Host : IDisposable
         keys.Clear();
     }
 
-    /// <summary>Calls a script's public method as the button's OnClick does, in a frame of its own.</summary>
+    /// <summary>Calls a script's public method as the button's OnClick does, in a frame of its own; a hidden or disabled button does nothing.</summary>
     private void Click(string method)
     {
+        string button;
+        if (!Scenes.ButtonOf.TryGetValue(method, out button)) button = method.Substring(0, Math.Max(0, method.LastIndexOf('_')));
+        GameObject obj = PlayerLoop.AllTransforms().Select(t => t.gameObject).FirstOrDefault(g => g.name == button && g.GetComponents<Button>().Length > 0);
+        if (obj != null && !Shown(obj))
+        {
+            Console.WriteLine("? " + button + " is not usable now");
+            return;
+        }
         foreach (MonoBehaviour script in Scripts())
         {
             MethodInfo m = script.GetType().GetMethod(method, BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static, Type.EmptyTypes);
@@ -181,8 +189,7 @@ public sealed class Host : IDisposable
             }
             foreach (Selectable s in g.GetComponents<Selectable>().Where(x => x.enabled))
             {
-                Image image = g.GetComponents<Image>().FirstOrDefault();
-                if (s is Button && (image == null || image.enabled)) buttons.Add(g.name);
+                if (s is Button && Shown(g)) buttons.Add(g.name);
                 Toggle toggle = s as Toggle;
                 if (toggle != null) toggles.Add(g.name + (toggle.isOn ? " on" : " off") + (toggle.interactable ? string.Empty : " (unusable)"));
             }
@@ -190,6 +197,12 @@ public sealed class Host : IDisposable
         if (toggles.Count > 0) sb.AppendLine("Toggles: " + string.Join(", ", toggles));
         sb.AppendLine("Buttons: " + string.Join(" ", buttons));
         return sb.ToString();
+    }
+
+    private static bool Shown(GameObject button)
+    {
+        Image image = button.GetComponents<Image>().FirstOrDefault();
+        return button.GetComponent<Button>().enabled && (image == null || image.enabled);
     }
 
     public void Dispose()

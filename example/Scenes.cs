@@ -15,6 +15,17 @@ public static class Scenes
         { "Toggle4", "GameKindToggle_changed" },
         { "Toggle5", "GameKindToggle_changed" },
         { "Scrollbar", "ScrollbarValue_Changed" },
+        { "NameField", "EnableRegisterButton" },
+    };
+
+    /// <summary>The buttons whose OnClick method is not named after them (XxxButton_Clicked calls XxxButton's).</summary>
+    public static readonly Dictionary<string, string> ButtonOf = new Dictionary<string, string>
+    {
+        { "WholeRankingButton_Clicked", "WholeButton" },
+        { "TodayRankingButton_Clicked", "TodayButton" },
+        { "MonthRankingButton_Clicked", "MonthButton" },
+        { "PrivateRankingButton_Clicked", "PrivateButton" },
+        { "WebRankingButton_Clicked", "WebButton" },
     };
 
     public static void Build(string scene)

@@ -348,7 +348,7 @@ public class Result : MonoBehaviour
 		PopUPImageObj.transform.SetSiblingIndex (50);
 	}
 
-	private void EvaluationButton_Tapped ()
+	public void EvaluationButton_Tapped ()
 	{
 		ErasePopUP ();
 		if (StartUP.Language == 1) {
@@ -359,7 +359,7 @@ public class Result : MonoBehaviour
 		StartUP.StartNumber = -10000;
 	}
 
-	private void LaterButton_Tapped ()
+	public void LaterButton_Tapped ()
 	{
 		ErasePopUP ();
 		// Choosing later resets StartNumber to 0, while evaluating sets it to -10000.

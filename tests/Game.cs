@@ -35,6 +35,36 @@ public sealed class Game : IDisposable
         return Host.Screen();
     }
 
+    /// <summary>Opens a scene as the game's own scene loads do.</summary>
+    public string Open(string scene, params string[] commands)
+    {
+        PlayerLoop.LoadScene(scene);
+        return Do(commands);
+    }
+
+    /// <summary>Puts a record on the ranking server stand-in, as the game's score registration does.</summary>
+    public static void Seed(string name, int kind, int ms)
+    {
+        byte[] frame = new byte[18];
+        System.Text.Encoding.ASCII.GetBytes("STS?").CopyTo(frame, 0);
+        frame[5] = 10;
+        frame[6] = (byte)kind;
+        BitConverter.GetBytes(System.Net.IPAddress.HostToNetworkOrder(ms)).CopyTo(frame, 8);
+        using (System.Net.Http.HttpClient client = new System.Net.Http.HttpClient())
+        using (System.Net.Http.MultipartFormDataContent form = new System.Net.Http.MultipartFormDataContent())
+        {
+            form.Add(new System.Net.Http.StringContent(name), "UserName");
+            form.Add(new System.Net.Http.ByteArrayContent(frame), "uploadfile", "Dummy");
+            Assert.Equal("0", client.PostAsync(StartUP.URL, form).Result.Content.ReadAsStringAsync().Result);
+        }
+    }
+
+    /// <summary>The screen's line of shown buttons.</summary>
+    public static string Buttons(string screen)
+    {
+        return screen.Substring(screen.IndexOf("Buttons:"));
+    }
+
     public static T Find<T>(string name) where T : Component
     {
         return PlayerLoop.AllTransforms().First(t => t.gameObject.name == name).gameObject.GetComponent<T>();

@@ -137,9 +137,10 @@ namespace UnityEngine
 
     public class MonoBehaviour : Behaviour
     {
+        /// <summary>Runs the routine to its first yield at once, then steps it each frame, as Unity does.</summary>
         public void StartCoroutine(IEnumerator routine)
         {
-            PlayerLoop.coroutines.Add(new PlayerLoop.Coroutine { owner = this, routine = routine });
+            if (routine.MoveNext()) PlayerLoop.coroutines.Add(routine);
         }
     }
 

@@ -10,14 +10,8 @@ namespace UnityEngine
 {
     public static class PlayerLoop
     {
-        internal class Coroutine
-        {
-            public MonoBehaviour owner;
-            public IEnumerator routine;
-        }
-
         internal static readonly List<Transform> roots = new List<Transform>();
-        internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
+        internal static readonly List<IEnumerator> coroutines = new List<IEnumerator>();
         internal static readonly List<GameObject> destroyed = new List<GameObject>();
         private static readonly HashSet<MonoBehaviour> started = new HashSet<MonoBehaviour>();
         internal static string pendingScene;
@@ -73,14 +67,14 @@ namespace UnityEngine
             {
                 Call(b, "Update");
             }
-            foreach (Coroutine c in coroutines.ToList())
+            foreach (IEnumerator c in coroutines.ToList())
             {
-                WWW www = c.routine.Current as WWW;
+                WWW www = c.Current as WWW;
                 if (www != null && !www.Wait()) continue;
                 bool more;
                 try
                 {
-                    more = c.routine.MoveNext();
+                    more = c.MoveNext();
                 }
                 catch (Exception e)
                 {
