@@ -8,7 +8,7 @@ namespace UnityEngine
 {
     public enum TouchPhase { Began = 0, Moved = 1, Stationary = 2, Ended = 3, Canceled = 4 }
 
-    public enum KeyCode { None = 0, Escape = 27, Home = 278, Menu = 319 }
+    public enum KeyCode { Escape = 27, Home = 278, Menu = 319 }
 
     public struct Touch
     {
@@ -35,11 +35,10 @@ namespace UnityEngine
     public static class Time
     {
         public static float time { get; internal set; }
-        public static float deltaTime { get; internal set; }
         public static float timeScale = 1f;
     }
 
-    public enum ScreenOrientation { Unknown = 0, Portrait = 1, PortraitUpsideDown = 2, LandscapeLeft = 3, LandscapeRight = 4, AutoRotation = 5 }
+    public enum ScreenOrientation { Portrait = 1 }
 
     public static class Screen
     {
@@ -48,7 +47,7 @@ namespace UnityEngine
         public static int height = 1920;
     }
 
-    public enum RuntimePlatform { OSXEditor = 0, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
+    public enum RuntimePlatform { IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
 
     public static class Application
     {

@@ -166,8 +166,6 @@ namespace UnityEngine
             return parentT == null ? local : local * parentT.LocalToWorld();
         }
 
-        public Matrix4x4 localToWorldMatrix { get { return new Matrix4x4(LocalToWorld()); } }
-
         public Matrix4x4 worldToLocalMatrix
         {
             get
@@ -261,18 +259,11 @@ namespace UnityEngine
             return child.transform;
         }
 
-        public int childCount { get { return children.Count; } }
-
         public void SetSiblingIndex(int index)
         {
             List<Transform> list = parentT == null ? PlayerLoop.roots : parentT.children;
             list.Remove(this);
             list.Insert(Math.Max(0, Math.Min(index, list.Count)), this);
-        }
-
-        public int GetSiblingIndex()
-        {
-            return (parentT == null ? PlayerLoop.roots : parentT.children).IndexOf(this);
         }
 
         public IEnumerator GetEnumerator()

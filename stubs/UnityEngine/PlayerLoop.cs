@@ -59,8 +59,7 @@ namespace UnityEngine
         public static void Frame(float seconds, Touch[] touches, KeyCode[] keys)
         {
             Input.SetFrame(touches, keys);
-            Time.deltaTime = seconds * Time.timeScale;
-            Time.time += Time.deltaTime;
+            Time.time += seconds * Time.timeScale;
 
             StartNew();
             foreach (MonoBehaviour b in Behaviours().Where(b => b.enabled).ToList())

@@ -1,6 +1,5 @@
 // Stand-in for Unity's WWW and WWWForm: a real HTTP POST of the form as multipart/form-data through HttpClient.
 using System;
-using System.Collections.Generic;
 using System.Net.Http;
 using System.Threading.Tasks;
 
@@ -41,8 +40,6 @@ namespace UnityEngine
                 return await response.Content.ReadAsStringAsync();
             }
         }
-
-        public bool isDone { get { return request.IsCompleted; } }
 
         /// <summary>Waits for the reply within the frame, as a slow frame would; true once it is done.</summary>
         internal bool Wait()
