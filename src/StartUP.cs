@@ -232,7 +232,7 @@ public class StartUP : MonoBehaviour {
             Play.DoReadRubikCubeFile = false;
         }
         else if (Toggle5.isOn) {
-            switch (Play.GameKind) {
+            switch (Play.GameKindFile) {
                 case GK_2:
                     GameKindName = Toggle2.GetComponentInChildren<Text>().text;
                     break;

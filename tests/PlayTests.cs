@@ -216,6 +216,21 @@ public class PlayTests
     }
 
     [Fact]
+    public void ContinueResumesTheSavedKindAfterAnotherWasPicked()
+    {
+        using (Game game = new Game(dir =>
+        {
+            Game.Write(dir, "RubikCube.txt", "0\n0,0,0\n");
+            Game.Write(dir, "Condition.txt", "3x3x3,4x4x4,1,True,0,1");
+        }))
+        {
+            string screen = game.Do("set Toggle2 on", "set Toggle5 on", "PlayButton_Clicked");
+            Assert.Contains("LevelText: 4x4x4", screen);
+            Assert.Equal(56, GameObject.Find("RubikCube").GetComponentsInChildren<BoxCollider>().Length);
+        }
+    }
+
+    [Fact]
     public void SolvedGameDeletesItsSave()
     {
         using (Game game = new Game(OneTurnFromSolved()))

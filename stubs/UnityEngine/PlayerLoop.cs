@@ -30,11 +30,7 @@ namespace UnityEngine
         /// <summary>Clears the scene, the frame's state and the engine's statics: a fresh start of the program.</summary>
         public static void Reset()
         {
-            roots.Clear();
-            coroutines.Clear();
-            destroyed.Clear();
-            started.Clear();
-            pendingScene = null;
+            Clear();
             ActiveScene = null;
             Time.time = 0f;
             Time.timeScale = 1f;
@@ -45,14 +41,19 @@ namespace UnityEngine
         /// <summary>Removes every object of the old scene and builds the new one at once.</summary>
         public static void LoadScene(string name)
         {
+            Clear();
+            ActiveScene = name;
+            SceneBuilder(name);
+            StartNew();
+        }
+
+        private static void Clear()
+        {
             roots.Clear();
             coroutines.Clear();
             destroyed.Clear();
             started.Clear();
             pendingScene = null;
-            ActiveScene = name;
-            SceneBuilder(name);
-            StartNew();
         }
 
         /// <summary>Runs one frame of the given seconds with the given touches and held keys.</summary>
