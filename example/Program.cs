@@ -93,7 +93,7 @@ public sealed class Host : IDisposable
                     break;
             }
         }
-        catch (Exception e) when (!(e is TargetInvocationException))
+        catch (Exception e)
         {
             Console.WriteLine("? " + line + " (" + e.Message + ")");
         }
@@ -138,7 +138,12 @@ public sealed class Host : IDisposable
     private void Set(string name, string value)
     {
         GameObject obj = PlayerLoop.AllTransforms().First(t => t.gameObject.name == name).gameObject;
-        Selectable control = obj.GetComponent<Selectable>();
+        Selectable control = obj.GetComponents<Selectable>().First();
+        if (!control.interactable)
+        {
+            Console.WriteLine("? " + name + " is not usable now");
+            return;
+        }
         if (control is InputField)
         {
             ((InputField)control).text = value;
@@ -151,8 +156,7 @@ public sealed class Host : IDisposable
             {
                 foreach (Transform sibling in obj.transform.parent)
                 {
-                    Toggle other = sibling.gameObject.GetComponent<Selectable>() as Toggle;
-                    if (other != null) other.isOn = false;
+                    foreach (Toggle other in sibling.gameObject.GetComponents<Toggle>()) other.isOn = false;
                 }
             }
             ((Toggle)control).isOn = on;

@@ -18,6 +18,7 @@ public class TitleTests
             Assert.Matches("CommentText: (Good morning|Hello|Good evening)!", screen);
             Assert.Contains("Toggle5: Continuous play", screen);
             Assert.Contains("Toggles: Toggle2 off, Toggle3 on, Toggle4 off, Toggle5 off (unusable)", screen);
+            Assert.Contains("? Toggle5 is not usable now", game.Output("set Toggle5 on"));
         }
     }
 
