@@ -112,7 +112,7 @@ public static class Scenes
         Camera.main.transform.position = new Vector3(0f, 0f, -30f);
         GameObject cube = new GameObject("RubikCube");
         BoxCollider original = Child("OriginalCube", cube.transform).AddComponent<BoxCollider>();
-        original.size = new Vector3(2f, 2f, 2f);
+        original.size = new Vector3(2.2f, 2.2f, 2.2f);
         Child("RotateCube", cube.transform);
         new GameObject("Floor").AddComponent<BoxCollider>().size = new Vector3(200f, 1f, 200f);
     }
