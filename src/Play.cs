@@ -806,8 +806,8 @@ public class Play : MonoBehaviour {
         // Set rotate
         SetRotateVector(faceTouch, intRoteteDirection, isLast);
 
-        // Not shuffle
-        isPlayRotation = true;
+        // Not shuffle: only a swipe that starts a turn is entered for undo
+        isPlayRotation = DoRotateCube;
     }
 
     // Set rotate vector

@@ -144,6 +144,13 @@ public class PlayTests
             screen = game.Do(new[] { "UndoButton_Clicked", "frames 8" });
             Assert.Contains("SuccessText: Success!", screen);
         }
+        using (Game game = new Game(OneTurnFromSolved(12.5f, "2,0,90")))
+        {
+            game.Do("PlayButton_Clicked", "touch began 540 770", "frames 1", "touch moved 570 770", "frames 1", "touch ended 570 770", "frames 8");
+            string screen = game.Do("UndoButton_Clicked", "frames 8");
+            Assert.Contains("RedoButton", screen);
+            Assert.DoesNotContain("UndoButton", screen);
+        }
         using (Game game = new Game(OneTurnFromSolved()))
         {
             game.Do("PlayButton_Clicked");
