@@ -401,7 +401,7 @@ public class Ranking : MonoBehaviour
                         scrollbar.value = 0f;
                         if (RankingList.Count > 14)
                         {
-                            fltRankingTableYMax = 41f * (RankingList.Count - 14);
+                            fltRankingTableYMax = 42f * (RankingList.Count - 14);
                         }
                         else
                         {

@@ -56,7 +56,7 @@ public class RankingTests
             Assert.Equal(20, PlayerLoop.AllTransforms().Count(t => t.gameObject.name == "OrderText"));
             Transform table = GameObject.Find("RankingTable").transform;
             game.Do("set Scrollbar 0.5", "frames 1");
-            Assert.Equal(41f * 6 * 0.5f, table.localPosition.y, 3);
+            Assert.Equal(42f * 6 * 0.5f, table.localPosition.y, 3);
             Assert.Equal(0.5f, Game.Find<Scrollbar>("Scrollbar").value, 3);
             game.Do("WholeRankingButton_Clicked", "frames 1");
             Assert.Equal(20, PlayerLoop.AllTransforms().Count(t => t.gameObject.name == "OrderText"));
