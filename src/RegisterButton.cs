@@ -508,6 +508,7 @@ public class RegisterButton : MonoBehaviour
         }
         catch
         { }
+        www.Dispose();
     }
     //-------------------------------------------------------------------------
     private void WriteFile()

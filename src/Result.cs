@@ -226,6 +226,7 @@ public class Result : MonoBehaviour
 				OrderText.text = "サーバーがメンテナンス中のため順位を取得できませんでした。\r\nご迷惑をおかけしますが、サーバーが稼働中に再度お試しください。";
 			}
 		}
+		www.Dispose ();
 	}
 	// 英語表記用の派生語
 	private string GetEnglishSuffix (int intOrder)

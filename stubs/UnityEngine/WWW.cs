@@ -20,16 +20,24 @@ namespace UnityEngine
         }
     }
 
-    public class WWW
+    public class WWW : IDisposable
     {
         private static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
+        private readonly WWWForm form;
         private readonly Task<string> request;
         private string body;
         private string failure;
 
         public WWW(string url, WWWForm form)
         {
+            this.form = form;
             request = Send(url, form);
+        }
+
+        /// <summary>Releases the form's content; the reply already read stays readable.</summary>
+        public void Dispose()
+        {
+            form.content.Dispose();
         }
 
         private static async Task<string> Send(string url, WWWForm form)
