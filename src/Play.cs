@@ -185,7 +185,7 @@ public class Play : MonoBehaviour {
         LevelText.text = StartUP.GameKindName;
 
         // Language setting
-        if (StartUP.Language == 1) {
+        if (StartUP.Language == InformationGetter.English) {
             ChangeToEnglish();
         } else {
             ChangeToJapanese();
@@ -1788,7 +1788,7 @@ public class Play : MonoBehaviour {
 
     // Display success message
     private void DispSuccessMessage (string strMwessageE, string strMessageJ) {
-        if (StartUP.Language == 1) {
+        if (StartUP.Language == InformationGetter.English) {
             SuccessText.text = strMwessageE;
         } else {
             SuccessText.text = strMessageJ;

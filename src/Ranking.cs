@@ -108,7 +108,7 @@ public class Ranking : MonoBehaviour
         //--------------------------------------------------------------------------
         // ランキング画面の表題及び項目見出し
         //--------------------------------------------------------------------------
-        if (StartUP.Language == 1)
+        if (StartUP.Language == InformationGetter.English)
         {
             TitleText.text = StartUP.GameTitle + " Ranking";
             OrderLabelText.text = "Ranking";
@@ -279,7 +279,7 @@ public class Ranking : MonoBehaviour
             switch (intCommand)
             {
                 case 1:
-                    if (StartUP.Language == 1)
+                    if (StartUP.Language == InformationGetter.English)
                     {
                         strCommand = "Historical";
                     }
@@ -289,7 +289,7 @@ public class Ranking : MonoBehaviour
                     }
                     break;
                 case 2:
-                    if (StartUP.Language == 1)
+                    if (StartUP.Language == InformationGetter.English)
                     {
                         strCommand = "Today's";
                     }
@@ -299,7 +299,7 @@ public class Ranking : MonoBehaviour
                     }
                     break;
                 case 3:
-                    if (StartUP.Language == 1)
+                    if (StartUP.Language == InformationGetter.English)
                     {
                         strCommand = "Monthly";
                     }
@@ -309,7 +309,7 @@ public class Ranking : MonoBehaviour
                     }
                     break;
                 default:
-                    if (StartUP.Language == 1)
+                    if (StartUP.Language == InformationGetter.English)
                     {
                         strCommand = "Private";
                     }
@@ -322,7 +322,7 @@ public class Ranking : MonoBehaviour
             //-------------------------------------------------------------------------
             // ゲームの種類表示ラベルを更新
             //-------------------------------------------------------------------------
-            if (StartUP.Language == 1)
+            if (StartUP.Language == InformationGetter.English)
             {
                 TitleText.text = "\"" + StartUP.GameTitle + "\" " + strCommand + " Ranking\r\nin " + StartUP.GameKindName;
             }
@@ -365,7 +365,7 @@ public class Ranking : MonoBehaviour
                         string[] strElement = ArrRanking[i].Split(',');
                         if (strElement.Length < 5)
                         {
-                            if (StartUP.Language == 1)
+                            if (StartUP.Language == InformationGetter.English)
                             {
                                 MessageText.text = "Failure in getting ranking - The error code is \"" + www.text + "\".";
                             }
@@ -414,7 +414,7 @@ public class Ranking : MonoBehaviour
                     switch (intCommand)
                     {
                         case 1:
-                            if (StartUP.Language == 1)
+                            if (StartUP.Language == InformationGetter.English)
                             {
                                 MessageText.text = "Failure in getting \"" + StartUP.GameKindName + "\" ranking information.";
                             }
@@ -424,7 +424,7 @@ public class Ranking : MonoBehaviour
                             }
                             break;
                         case 2:
-                            if (StartUP.Language == 1)
+                            if (StartUP.Language == InformationGetter.English)
                             {
                                 MessageText.text = "Today's \"" + StartUP.GameKindName + "\" ranking information\r\nis not registered yet.";
                             }
@@ -434,7 +434,7 @@ public class Ranking : MonoBehaviour
                             }
                             break;
                         case 3:
-                            if (StartUP.Language == 1)
+                            if (StartUP.Language == InformationGetter.English)
                             {
                                 MessageText.text = "This Month's \"" + StartUP.GameKindName + "\" ranking information\r\nis not registered yet.";
                             }
@@ -444,7 +444,7 @@ public class Ranking : MonoBehaviour
                             }
                             break;
                         default:
-                            if (StartUP.Language == 1)
+                            if (StartUP.Language == InformationGetter.English)
                             {
                                 MessageText.text = "Your \"" + StartUP.GameKindName + "\" score informatio\r\nis not registered yet.";
                             }
@@ -463,7 +463,7 @@ public class Ranking : MonoBehaviour
             }
             else
             {
-                if (StartUP.Language == 1)
+                if (StartUP.Language == InformationGetter.English)
                 {
                     MessageText.text = "Failure in registering score\r\nbecause of our server computer maintenance.";
                 }
@@ -507,7 +507,7 @@ public class Ranking : MonoBehaviour
             }
 
             string strDateTime = string.Empty;
-            if (StartUP.Language == 1)
+            if (StartUP.Language == InformationGetter.English)
             {
                 strDateTime = DateTimeList[icount].ToString("MMM/d/yyyy H:mm");
             }

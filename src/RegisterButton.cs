@@ -55,7 +55,7 @@ public class RegisterButton : MonoBehaviour
                     //--------------------------------------------------------------------------
                     // 入力した名前が2文字未満又は10文字を超えて不正な場合
                     //--------------------------------------------------------------------------
-                    if(StartUP.Language == 1)
+                    if(StartUP.Language == InformationGetter.English)
                     {
                         Result.MessageText.text = "Your name should be between " + 2.ToString() + " and " + 10.ToString() + " half-width or full-pitch characters.";
                     }
@@ -82,7 +82,7 @@ public class RegisterButton : MonoBehaviour
                     //--------------------------------------------------------------------------
                     // このスコアは登録済みなので、スコア登録不能
                     //--------------------------------------------------------------------------
-                    if (StartUP.Language == 1)
+                    if (StartUP.Language == InformationGetter.English)
                     {
                         Result.MessageText.text = "This score time of " + StartUP.UserName + " is already registered.";
                     }
@@ -124,7 +124,7 @@ public class RegisterButton : MonoBehaviour
     {
         if (Application.platform == RuntimePlatform.Android)
         {
-            if (StartUP.Language == 1)
+            if (StartUP.Language == InformationGetter.English)
             {
                 //　en
                 StartUP.URLShare = "https://play.google.com/store/apps/details?id=com.obtavan.CubePuzzle3D&hl=en";
@@ -341,7 +341,7 @@ public class RegisterButton : MonoBehaviour
                     switch (intCommand)
                     {
                         case 1:
-                            if(StartUP.Language == 1)
+                            if(StartUP.Language == InformationGetter.English)
                             {
                                 Result.MessageText.text = "This score time of " + StartUP.UserName + "\r\nhas registered.";
                             }
@@ -358,7 +358,7 @@ public class RegisterButton : MonoBehaviour
                             Result.DisableRegisterButton();
                             break;
                         case 2:
-                            if (StartUP.Language == 1)
+                            if (StartUP.Language == InformationGetter.English)
                             {
                                 Result.MessageText.text = "Your name had changed from\"" + StartUP.UserName + "\" to \"" + UserNameNew + "\".";
                             }
@@ -378,7 +378,7 @@ public class RegisterButton : MonoBehaviour
                             WriteFile();
                             break;
                         default:
-                            if (StartUP.Language == 1)
+                            if (StartUP.Language == InformationGetter.English)
                             {
                                 Result.MessageText.text = "This score time of " + UserNameNew + "\r\nhas registered correctly.";
                             }
@@ -410,7 +410,7 @@ public class RegisterButton : MonoBehaviour
                     // レンタルサーバーのシステムメンテナンスにより、サーバーが動作していない
                     // また、サーバーがトラブルの対応中
                     //-------------------------------------------------------------------------
-                    if (StartUP.Language == 1)
+                    if (StartUP.Language == InformationGetter.English)
                     {
                         Result.MessageText.text = "Failure in registering information because of our server computer maintenance.\r\nPlease register after finishing server computer maintenance.";
                     }
@@ -427,7 +427,7 @@ public class RegisterButton : MonoBehaviour
                             //-------------------------------------------------------------------------
                             // 登録　失敗 
                             //-------------------------------------------------------------------------
-                            if (StartUP.Language == 1)
+                            if (StartUP.Language == InformationGetter.English)
                             {
                                 Result.MessageText.text = "Failure in registering score time - The error code is \"" + intError + "\".";
                             }
@@ -442,7 +442,7 @@ public class RegisterButton : MonoBehaviour
                             //-------------------------------------------------------------------------
                             if (intError == -7)
                             {
-                                if (StartUP.Language == 1)
+                                if (StartUP.Language == InformationGetter.English)
                                 {
                                     Result.MessageText.text = "Failure in registering name because of duplicated name.\r\nRegister again after rename.";
                                 }
@@ -453,7 +453,7 @@ public class RegisterButton : MonoBehaviour
                             }
                             else
                             {
-                                if (StartUP.Language == 1)
+                                if (StartUP.Language == InformationGetter.English)
                                 {
                                     Result.MessageText.text = "Failure in registering name - The error code is \"" + intError + "\".";
                                 }
@@ -469,7 +469,7 @@ public class RegisterButton : MonoBehaviour
                             //-------------------------------------------------------------------------
                             if (intError == -7)
                             {
-                                if (StartUP.Language == 1)
+                                if (StartUP.Language == InformationGetter.English)
                                 {
                                     Result.MessageText.text = "Failure in registering name because of duplicated name.\r\nRegister again after rename.";
                                 }
@@ -480,7 +480,7 @@ public class RegisterButton : MonoBehaviour
                             }
                             else
                             {
-                                if (StartUP.Language == 1)
+                                if (StartUP.Language == InformationGetter.English)
                                 {
                                     Result.MessageText.text = "Failure in registering name or score time - The error code is \"" + intError + "\".";
                                 }
@@ -496,7 +496,7 @@ public class RegisterButton : MonoBehaviour
             }
             else
             {
-                if (StartUP.Language == 1)
+                if (StartUP.Language == InformationGetter.English)
                 {
                     Result.MessageText.text = "Failure in access to our server.\r\nPlease try again later.";
                 }

@@ -84,7 +84,7 @@ public class Result : MonoBehaviour
 				int s = (int)Play.ScoreTime - 3600 * h - 60 * m;
 				ScoreText.text = "Time: " + h + "h" + m + "m" + s.ToString () + "s";
 			}
-			if (StartUP.Language == 1) {
+			if (StartUP.Language == InformationGetter.English) {
 				// "Time: " is removed so the share text carries only the value.
 				StartUP.textShare = "I completed CubePuzzle3D in " + ScoreText.text.Replace ("Time: ", string.Empty) + ".";
 			} else {
@@ -93,7 +93,7 @@ public class Result : MonoBehaviour
 			// The request runs as a coroutine, so OrderText is filled in later, after the language
 			// texts below are set.
 			GetOrder (StartUP.URL, StartUP.UserName, Play.GameKind, Play.ScoreTime);
-			if (StartUP.Language == 1) {
+			if (StartUP.Language == InformationGetter.English) {
 				ChangeToEnglish ();
 			} else {
 				ChangeToJapanese ();
@@ -190,7 +190,7 @@ public class Result : MonoBehaviour
 				// Each rank field must parse as an integer, or the coroutine stops with an
 				// exception before setting OrderText.
 				int intPRanking = int.Parse (ArrRanking [3]);
-				if (StartUP.Language == 1) {
+				if (StartUP.Language == InformationGetter.English) {
 					string strHSuffix = GetEnglishSuffix (int.Parse (ArrRanking [0]));
 					string strDSuffix = GetEnglishSuffix (int.Parse (ArrRanking [1]));
 					string strMSuffix = GetEnglishSuffix (int.Parse (ArrRanking [2]));
@@ -213,14 +213,14 @@ public class Result : MonoBehaviour
 					StartUP.textShare += "歴代" + ArrRanking [0] + "位の記録だよ！";
 				}
 			} else {
-				if (StartUP.Language == 1) {
+				if (StartUP.Language == InformationGetter.English) {
 					OrderText.text = "Failure in getting ranking - The error code is \"" + ArrRanking [0] + "\".";
 				} else {
 					OrderText.text = "順位の取得に失敗しました － エラーコード\"" + ArrRanking [0] + "\"。";
 				}
 			}
 		} else {
-			if (StartUP.Language == 1) {
+			if (StartUP.Language == InformationGetter.English) {
 				OrderText.text = "Failure in getting ranking because of our server computer maintenance.";
 			} else {
 				OrderText.text = "サーバーがメンテナンス中のため順位を取得できませんでした。\r\nご迷惑をおかけしますが、サーバーが稼働中に再度お試しください。";
@@ -352,7 +352,7 @@ public class Result : MonoBehaviour
 	public void EvaluationButton_Tapped ()
 	{
 		ErasePopUP ();
-		if (StartUP.Language == 1) {
+		if (StartUP.Language == InformationGetter.English) {
 			Application.OpenURL ("https://play.google.com/store/apps/details?id=com.obtavan.CubePuzzle3D&hl=en");
 		} else {
 			Application.OpenURL ("https://play.google.com/store/apps/details?id=com.obtavan.CubePuzzle3D&hl=ja");

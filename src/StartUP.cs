@@ -22,7 +22,7 @@ public class StartUP : MonoBehaviour {
     public static string GameKindName;
     public static string GameTitle = "CubePuzzle3D";
 
-    public static int Language = 2;               // 日本語
+    public static int Language = InformationGetter.Japanese; // 日本語
     public static bool IsNameRegistered;          // 名前を登録してればtrue
     public static string UserName = string.Empty; // ユーザ名
     public static int StartNumber = 0;            // スタートナンバー

@@ -702,7 +702,7 @@ public partial class Technique : MonoBehaviour
 	{
 		if ((!isBackStrategy) && (!isNextStrategy))
 		{
-			if (StartUP.Language == (int)Language.English)
+			if (StartUP.Language == InformationGetter.English)
 			{
 				LevelText.text = "Strategy " + StrategyArr[StrategyNo - 1] + "\r\nInitial State";
 			}
@@ -734,7 +734,7 @@ public partial class Technique : MonoBehaviour
 		{
 			BackStrategyButton.enabled = true;
 			BackStrategyButton.GetComponent<Image>().enabled = true;
-			if (StartUP.Language == (int)Language.English)
+			if (StartUP.Language == InformationGetter.English)
 			{
 				BackStrategyButton.GetComponentInChildren<Text>().text = "Strategy\r\n" + StrategyArr[StrategyNo - 2];
 			}
@@ -753,7 +753,7 @@ public partial class Technique : MonoBehaviour
 		{
 			NextStrategyButton.enabled = true;
 			NextStrategyButton.GetComponent<Image>().enabled = true;
-			if (StartUP.Language == (int)Language.English)
+			if (StartUP.Language == InformationGetter.English)
 			{
 				NextStrategyButton.GetComponentInChildren<Text>().text = "Strategy\r\n" + StrategyArr[StrategyNo];
 			}
@@ -784,7 +784,7 @@ public partial class Technique : MonoBehaviour
 
 	void DisplayTitle(string strMessageE, string strMessageJ)
 	{
-		if (StartUP.Language == (int)Language.English)
+		if (StartUP.Language == InformationGetter.English)
 		{
 			TitleText.text = strMessageE;
 		}
@@ -796,7 +796,7 @@ public partial class Technique : MonoBehaviour
 
 	void DisplayMessage(string strMessageE, string strMessageJ)
 	{
-		if (StartUP.Language == (int)Language.English)
+		if (StartUP.Language == InformationGetter.English)
 		{
 			MessageText.text = strMessageE;
 		}
@@ -811,7 +811,7 @@ public partial class Technique : MonoBehaviour
 	/// </summary>
 	void DisplayMessage2(string strMessageE, string strMessageJ)
 	{
-		if (StartUP.Language == (int)Language.English)
+		if (StartUP.Language == InformationGetter.English)
 		{
 			MessageText2.text = strMessageE;
 		}
@@ -828,7 +828,7 @@ public partial class Technique : MonoBehaviour
 	/// </summary>
 	void DisplayMessageImage()
 	{
-		if (StartUP.Language == (int)Language.English)
+		if (StartUP.Language == InformationGetter.English)
 		{
 			MessageImageE.enabled = true;
 		}

@@ -235,7 +235,7 @@ public partial class Technique : MonoBehaviour
         DisplayMessage2(string.Empty, string.Empty); // 表示する時はstringをMessageにいれてくる
 
         // Language 1 selects English. Any other value selects Japanese.
-        if (StartUP.Language == 1)
+        if (StartUP.Language == InformationGetter.English)
         {
             ChangeToEnglish();
         }
@@ -345,7 +345,7 @@ public partial class Technique : MonoBehaviour
         // ルービックキューブ回転音
         SERotate = SoundButton.GetComponent<AudioSource>();
 
-        if (StartUP.Language == 1)
+        if (StartUP.Language == InformationGetter.English)
         {
             // StrategyNo 1 shows "Strategy A-1" and StrategyNo 32 shows "Strategy G-4".
             LevelText.text = "Strategy " + StrategyArr[StrategyNo - 1] + "\r\nInitial State";
@@ -750,7 +750,7 @@ public partial class Technique : MonoBehaviour
                             if (StrategyStepNo == 0)
                             {
                                 // Step 0 shows "Initial State" in place of a step number.
-                                if (StartUP.Language == 1)
+                                if (StartUP.Language == InformationGetter.English)
                                 {
                                     LevelText.text = "Strategy " + StrategyArr[StrategyNo - 1] + "\r\nInitial State";
                                 }
@@ -761,7 +761,7 @@ public partial class Technique : MonoBehaviour
                             }
                             else
                             {
-                                if (StartUP.Language == 1)
+                                if (StartUP.Language == InformationGetter.English)
                                 {
                                     // For example, StrategyNo 3 at step 2 reads "Strategy A-3", a
                                     // line break, then "Step 2".

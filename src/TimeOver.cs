@@ -52,7 +52,7 @@ public class TimeOver : MonoBehaviour
 		this.MessageText = GameObject.Find("MessageText").GetComponent<Text>();
 		// Must run after InitButton is found, since both language methods relabel it. Language 1
 		// gives English and any other value gives Japanese.
-		if(StartUP.Language == 1)
+		if(StartUP.Language == InformationGetter.English)
 		{
 			this.ChangeToEnglish();
 		}

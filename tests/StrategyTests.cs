@@ -171,7 +171,7 @@ public class StrategyTests
             Assert.True(StartUP.IsMute);
             Assert.Contains("SoundButton", Game.Buttons(game.Do("MuteButton_Clicked")));
             Assert.Contains("[StartUP]", game.Do("InitButton_Clicked"));
-            StartUP.Language = 2;
+            StartUP.Language = InformationGetter.Japanese;
             screen = game.Open("TimeOver");
             Assert.Contains("MessageText: 7時間を超過 しましたので終了しました。", screen);
             Assert.Contains("InitButton: 初期画面", screen);

@@ -1,6 +1,0 @@
-/// <summary>
-/// 言語（StartUP.Languageの値）
-/// </summary>
-public enum Language {
-    English = 1
-}
