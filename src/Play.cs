@@ -268,7 +268,7 @@ public class Play : MonoBehaviour {
                     }
 
                     // Maximum play time
-                    if (ScoreTime >= 25200f) {
+                    if (ScoreTime >= StartUP.TimeOverTime) {
                         IsRubikCubeFileExist = false;
                         SceneManager.LoadScene("TimeOver");
                     }

@@ -26,7 +26,7 @@ public class RegisterButton : MonoBehaviour
                 //--------------------------------------------------------------------------
                 //　以下、NameNewとUserNameが異なる場合 
                 //--------------------------------------------------------------------------
-                if ((UserNameNew.Length >= 2) && (UserNameNew.Length <= 10))
+                if ((UserNameNew.Length >= Result.nameLengthMin) && (UserNameNew.Length <= Result.nameLengthMax))
                 {
                     if (Result.IsScoreRegistered == true)
                     {
@@ -57,11 +57,11 @@ public class RegisterButton : MonoBehaviour
                     //--------------------------------------------------------------------------
                     if(StartUP.Language == InformationGetter.English)
                     {
-                        Result.MessageText.text = "Your name should be between " + 2.ToString() + " and " + 10.ToString() + " half-width or full-pitch characters.";
+                        Result.MessageText.text = "Your name should be between " + Result.nameLengthMin.ToString() + " and " + Result.nameLengthMax.ToString() + " half-width or full-pitch characters.";
                     }
                     else
                     {
-                        Result.MessageText.text = "名前は" + 2.ToString() + "文字～" + 10.ToString() + "文字の全角または半角で入力して下さい。";
+                        Result.MessageText.text = "名前は" + Result.nameLengthMin.ToString() + "文字～" + Result.nameLengthMax.ToString() + "文字の全角または半角で入力して下さい。";
                     }
                 }
             }
@@ -94,7 +94,7 @@ public class RegisterButton : MonoBehaviour
                 }
             }
 
-            if (StartUP.StartNumber > 10)
+            if (StartUP.StartNumber > StartUP.ReviewStartNumber)
             {
                 Result.DisplayPopUP();
             }

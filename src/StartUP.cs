@@ -317,7 +317,7 @@ public class StartUP : MonoBehaviour {
         if (time.Hour <= 4 || time.Hour >= 17) {
             commentText = "Good evening";
         }
-        else if (time.Hour <= ReviewStartNumber) {
+        else if (time.Hour <= 10) {
             commentText = "Good morning";
         }
         else {
@@ -360,7 +360,7 @@ public class StartUP : MonoBehaviour {
         if (time.Hour <= 4 || time.Hour >= 17) {
             commentText = "こんばんは";
         }
-        else if (time.Hour <= ReviewStartNumber) {
+        else if (time.Hour <= 10) {
             commentText = "おはようございます";
         }
         else {
@@ -460,7 +460,7 @@ public class StartUP : MonoBehaviour {
             using (StreamReader sr = new StreamReader(NameFile, Encoding.UTF8)) {
                 name = sr.ReadToEnd().Trim();
             }
-            if (name.Length >= 2 && name.Length <= 10) {
+            if (name.Length >= Result.nameLengthMin && name.Length <= Result.nameLengthMax) {
                 UserName = name;
                 IsNameRegistered = true;
             }
