@@ -122,16 +122,16 @@ public class Play : MonoBehaviour {
         }
 
         // Buttons
-        BackButton = GameObject.Find("BackButton").GetComponent<Button>() as Button;
-        StrategyButton = GameObject.Find("StrategyButton").GetComponent<Button>() as Button;
-        UndoButton = GameObject.Find("UndoButton").GetComponent<Button>() as Button;
-        RedoButton = GameObject.Find("RedoButton").GetComponent<Button>() as Button;
+        BackButton = GameObject.Find("BackButton").GetComponent<Button>();
+        StrategyButton = GameObject.Find("StrategyButton").GetComponent<Button>();
+        UndoButton = GameObject.Find("UndoButton").GetComponent<Button>();
+        RedoButton = GameObject.Find("RedoButton").GetComponent<Button>();
         UndoButton.enabled = false;
         UndoButton.GetComponent<Image>().enabled = false;
         RedoButton.enabled = false;
         RedoButton.GetComponent<Image>().enabled = false;
-        SoundButton = GameObject.Find("SoundButton").GetComponent<Button>() as Button;
-        MuteButton = GameObject.Find("MuteButton").GetComponent<Button>() as Button;
+        SoundButton = GameObject.Find("SoundButton").GetComponent<Button>();
+        MuteButton = GameObject.Find("MuteButton").GetComponent<Button>();
         // These handlers set the flag that they are themselves named after. Calling
         // SoundButton_Clicked when muted keeps IsMute true and shows the Mute button.
         if (StartUP.IsMute) {
@@ -144,8 +144,8 @@ public class Play : MonoBehaviour {
         floorObj = GameObject.Find("Floor");
 
         // Image and text for success message
-        SuccessImage = GameObject.Find("SuccessImage").GetComponent<Image>() as Image;
-        SuccessText = GameObject.Find("SuccessText").GetComponent<Text>() as Text;
+        SuccessImage = GameObject.Find("SuccessImage").GetComponent<Image>();
+        SuccessText = GameObject.Find("SuccessText").GetComponent<Text>();
         SuccessText.text = string.Empty;
         SuccessImage.enabled = false;
 

@@ -397,7 +397,7 @@ public class Ranking : MonoBehaviour
                         //-------------------------------------------------------------------------
                         DisplayRanking(RankingList, ScoreList, NameList, DateTimeList, LevelList);
 
-                        scrollbar.size = (float)12f / RankingList.Count;
+                        scrollbar.size = 12f / RankingList.Count;
                         scrollbar.value = 0f;
                         if (RankingList.Count > 14)
                         {
@@ -518,7 +518,7 @@ public class Ranking : MonoBehaviour
             Debug.Log(i.ToString() + ' ' + ScoreList[icount].ToString() + ' ' + NameList[icount] + ' ' + strDateTime + ' ' + LevelList[icount].ToString());
 
             OrderText.text = i.ToString();
-            float fltScore = (float)ScoreList[icount] / 1000f;
+            float fltScore = ScoreList[icount] / 1000f;
 
             if (fltScore < 100)
             {

@@ -185,8 +185,7 @@ public class Result : MonoBehaviour
 			// A reply with four or more fields gives the all-time, daily, monthly and personal
 			// ranks in that order. A shorter reply carries an error code in its first field.
 			string[] ArrRanking = www.text.Split (';');
-			int intCount = ArrRanking.Length;
-			if (intCount > 3) {
+			if (ArrRanking.Length > 3) {
 				// Each rank field must parse as an integer, or the coroutine stops with an
 				// exception before setting OrderText.
 				int intPRanking = int.Parse (ArrRanking [3]);
