@@ -6,18 +6,18 @@ public partial class Technique : MonoBehaviour
     //上面に2段を作る（共通）
     private void Strategy_1(int intStepNo, bool isPlayB)
     {
-        // rVal and rDir stay 0 only for a step number the switch has no case for; every listed
+        // type and index stay 0 only for a step number the switch has no case for; every listed
         // case overwrites both before the rotate call.
-        int rVal = 0;
-        int rDir = 0;
+        int type = 0;
+        int index = 0;
 
         switch (intStepNo)
         {
             // Step 1 sets maxStrategySteps, so the step count for this strategy is only current
             // after step 1 has run in either direction.
             case 1:
-                rVal = -1;
-                rDir = 2;
+                type = -1;
+                index = 2;
                 maxStrategySteps = 3;
                 // Playing step 1 backwards returns the puzzle to where the strategy starts, so the
                 // guide arrow comes back; playing it forwards hides the arrow because turning has
@@ -32,12 +32,12 @@ public partial class Technique : MonoBehaviour
                 }
                 break;
             case 2:
-                rVal = -3;
-                rDir = 2;
+                type = -3;
+                index = 2;
                 break;
             case 3:
-                rVal = 1;
-                rDir = 2;
+                type = 1;
+                index = 2;
                 // On the last step, backward play shows the starting situation this strategy
                 // handles and forward play shows the finished result.
                 if (isPlayB)
@@ -50,24 +50,24 @@ public partial class Technique : MonoBehaviour
                 }
                 break;
         }
-        // Backward play negates rVal so the same step undoes its forward turn. For example, step 1
-        // turns (-1, 2) forwards and (1, 2) backwards, with rDir unchanged.
-        if (isPlayB) rVal *= -1;
+        // Backward play negates type so the same step undoes its forward turn. For example, step 1
+        // turns (-1, 2) forwards and (1, 2) backwards, with index unchanged.
+        if (isPlayB) type *= -1;
         // Every step of this strategy is a quarter turn.
-        SetRotateVector90(rVal, rDir);
+        SetRotateVector90(type, index);
     }
 
     //上面に2段を作る（共通）
     private void Strategy_2(int intStepNo, bool isPlayB)
     {
-        int rVal = 0;
-        int rDir = 0;
+        int type = 0;
+        int index = 0;
 
         switch (intStepNo)
         {
             case 1:
-                rVal = -1;
-                rDir = 2;
+                type = -1;
+                index = 2;
                 maxStrategySteps = 3;
                 // Step 1 toggles the arrow: shown when played backwards, hidden when played
                 // forwards.
@@ -81,12 +81,12 @@ public partial class Technique : MonoBehaviour
                 }
                 break;
             case 2:
-                rVal = -3;
-                rDir = 1;
+                type = -3;
+                index = 1;
                 break;
             case 3:
-                rVal = 1;
-                rDir = 2;
+                type = 1;
+                index = 2;
                 if (isPlayB)
                 {
                     DisplayMessage("The target cube is at the bottom side!", "対象キューブが下段側面にある場合！");
@@ -97,23 +97,23 @@ public partial class Technique : MonoBehaviour
                 }
                 break;
         }
-        // Negating rVal reverses the quarter turn, so backward play of a step undoes its forward
+        // Negating type reverses the quarter turn, so backward play of a step undoes its forward
         // play.
-        if (isPlayB) rVal *= -1;
-        SetRotateVector90(rVal, rDir);
+        if (isPlayB) type *= -1;
+        SetRotateVector90(type, index);
     }
 
     //上面に2段を作る（共通）
     private void Strategy_3(int intStepNo, bool isPlayB)
     {
-        int rVal = 0;
-        int rDir = 0;
+        int type = 0;
+        int index = 0;
 
         switch (intStepNo)
         {
             case 1:
-                rVal = -3;
-                rDir = 1;
+                type = -3;
+                index = 1;
                 // This sequence has four steps. Steps 1 and 3 turn (-3, 1) and (3, 1), which
                 // cancel each other around the turn of step 2.
                 maxStrategySteps = 4;
@@ -127,16 +127,16 @@ public partial class Technique : MonoBehaviour
                 }
                 break;
             case 2:
-                rVal = -1;
-                rDir = 2;
+                type = -1;
+                index = 2;
                 break;
             case 3:
-                rVal = 3;
-                rDir = 1;
+                type = 3;
+                index = 1;
                 break;
             case 4:
-                rVal = 1;
-                rDir = 2;
+                type = 1;
+                index = 2;
                 if (isPlayB)
                 {
                     DisplayMessage("The target cube is at the middle layer!", "対象キューブが中段にある場合！");
@@ -147,22 +147,22 @@ public partial class Technique : MonoBehaviour
                 }
                 break;
         }
-        // rVal is negated for backward play so this step undoes its forward turn.
-        if (isPlayB) rVal *= -1;
-        SetRotateVector90(rVal, rDir);
+        // type is negated for backward play so this step undoes its forward turn.
+        if (isPlayB) type *= -1;
+        SetRotateVector90(type, index);
     }
 
     //上面に2段を作る（共通）
     private void Strategy_4(int intStepNo, bool isPlayB)
     {
-        int rVal = 0;
-        int rDir = 0;
+        int type = 0;
+        int index = 0;
 
         switch (intStepNo)
         {
             case 1:
-                rVal = 3;
-                rDir = 1;
+                type = 3;
+                index = 1;
                 // Mirror of Strategy_3, with the message for the opposite hand on the last step.
                 maxStrategySteps = 4;
                 if (isPlayB)
@@ -175,16 +175,16 @@ public partial class Technique : MonoBehaviour
                 }
                 break;
             case 2:
-                rVal = 2;
-                rDir = 2;
+                type = 2;
+                index = 2;
                 break;
             case 3:
-                rVal = -3;
-                rDir = 1;
+                type = -3;
+                index = 1;
                 break;
             case 4:
-                rVal = -2;
-                rDir = 2;
+                type = -2;
+                index = 2;
                 if (isPlayB)
                 {
                     DisplayMessage("The target cube is at the middle layer: opposite hand!", "対象キューブが中段にある場合：勝手違い！");
@@ -195,22 +195,22 @@ public partial class Technique : MonoBehaviour
                 }
                 break;
         }
-        // rVal is negated for backward play so this step undoes its forward turn.
-        if (isPlayB) rVal *= -1;
-        SetRotateVector90(rVal, rDir);
+        // type is negated for backward play so this step undoes its forward turn.
+        if (isPlayB) type *= -1;
+        SetRotateVector90(type, index);
     }
 
     //3C
     private void Strategy_5(int intStepNo, bool isPlayB)
     {
-        int rVal = 0;
-        int rDir = 0;
+        int type = 0;
+        int index = 0;
 
         switch (intStepNo)
         {
             case 1:
-                rVal = -1;
-                rDir = 2;
+                type = -1;
+                index = 2;
                 // Both the top and bottom arrows are toggled together. They must stay paired, or
                 // one marker is left visible after the other is erased.
                 maxStrategySteps = 5;
@@ -226,20 +226,20 @@ public partial class Technique : MonoBehaviour
                 }
                 break;
             case 2:
-                rVal = 2;
-                rDir = 0;
+                type = 2;
+                index = 0;
                 break;
             case 3:
-                rVal = -3;
-                rDir = 2;
+                type = -3;
+                index = 2;
                 break;
             case 4:
-                rVal = -2;
-                rDir = 0;
+                type = -2;
+                index = 0;
                 break;
             case 5:
-                rVal = 1;
-                rDir = 2;
+                type = 1;
+                index = 2;
                 if (isPlayB)
                 {
                     DisplayMessage("The target face is at the bottom corner!", "対象面が底面コーナーにある場合！");
@@ -251,8 +251,8 @@ public partial class Technique : MonoBehaviour
                 break;
         }
         // Negation happens before the 90/180 choice, so a backward half turn also runs with its
-        // rVal sign flipped.
-        if (isPlayB) rVal *= -1;
+        // type sign flipped.
+        if (isPlayB) type *= -1;
         // The second switch only picks quarter or half turn per step. Step 3 is the only half turn
         // here.
         switch (intStepNo)
@@ -261,10 +261,10 @@ public partial class Technique : MonoBehaviour
             case 2:
             case 4:
             case 5:
-                SetRotateVector90(rVal, rDir);
+                SetRotateVector90(type, index);
                 break;
             case 3:
-                SetRotateVector180(rVal, rDir);
+                SetRotateVector180(type, index);
                 break;
         }
     }
@@ -272,14 +272,14 @@ public partial class Technique : MonoBehaviour
     //5C
     private void Strategy_6(int intStepNo, bool isPlayB)
     {
-        int rVal = 0;
-        int rDir = 0;
+        int type = 0;
+        int index = 0;
 
         switch (intStepNo)
         {
             case 1:
-                rVal = 2;
-                rDir = 1;
+                type = 2;
+                index = 1;
                 // A three-step sequence whose outer steps (2, 1) and (-2, 1) cancel around the
                 // middle half turn.
                 maxStrategySteps = 3;
@@ -295,12 +295,12 @@ public partial class Technique : MonoBehaviour
                 }
                 break;
             case 2:
-                rVal = -3;
-                rDir = 2;
+                type = -3;
+                index = 2;
                 break;
             case 3:
-                rVal = -2;
-                rDir = 1;
+                type = -2;
+                index = 1;
                 if (isPlayB)
                 {
                     DisplayMessage("The target face is at the bottom side!", "対象面が底側面にある場合！");
@@ -311,16 +311,16 @@ public partial class Technique : MonoBehaviour
                 }
                 break;
         }
-        if (isPlayB) rVal *= -1;
+        if (isPlayB) type *= -1;
         // Only step 2 is a half turn; steps 1 and 3 are quarter turns.
         switch (intStepNo)
         {
             case 1:
             case 3:
-                SetRotateVector90(rVal, rDir);
+                SetRotateVector90(type, index);
                 break;
             case 2:
-                SetRotateVector180(rVal, rDir);
+                SetRotateVector180(type, index);
                 break;
         }
     }
@@ -328,14 +328,14 @@ public partial class Technique : MonoBehaviour
     //上面の2段目を作る（タイプＣ）
     private void Strategy_7(int intStepNo, bool isPlayB)
     {
-        int rVal = 0;
-        int rDir = 0;
+        int type = 0;
+        int index = 0;
 
         switch (intStepNo)
         {
             case 1:
-                rVal = 2;
-                rDir = 2;
+                type = 2;
+                index = 2;
                 // Step 1 toggles both the top and bottom arrows, the same as in Strategy_5.
                 maxStrategySteps = 6;
                 if (isPlayB)
@@ -350,24 +350,24 @@ public partial class Technique : MonoBehaviour
                 }
                 break;
             case 2:
-                rVal = -3;
-                rDir = 2;
+                type = -3;
+                index = 2;
                 break;
             case 3:
-                rVal = -2;
-                rDir = 2;
+                type = -2;
+                index = 2;
                 break;
             case 4:
-                rVal = -1;
-                rDir = 2;
+                type = -1;
+                index = 2;
                 break;
             case 5:
-                rVal = -3;
-                rDir = 2;
+                type = -3;
+                index = 2;
                 break;
             case 6:
-                rVal = 1;
-                rDir = 2;
+                type = 1;
+                index = 2;
                 if (isPlayB)
                 {
                     DisplayMessage("The target cube is at the top corner!", "対象キューブが上段コーナーにある場合！");
@@ -378,23 +378,23 @@ public partial class Technique : MonoBehaviour
                 }
                 break;
         }
-        // rVal is negated for backward play so this step undoes its forward turn.
-        if (isPlayB) rVal *= -1;
-        // All six steps are quarter turns about rDir 2.
-        SetRotateVector90(rVal, rDir);
+        // type is negated for backward play so this step undoes its forward turn.
+        if (isPlayB) type *= -1;
+        // All six steps are quarter turns about index 2.
+        SetRotateVector90(type, index);
     }
 
     //上面の2段目を作る（タイプＣ）
     private void Strategy_8(int intStepNo, bool isPlayB)
     {
-        int rVal = 0;
-        int rDir = 0;
+        int type = 0;
+        int index = 0;
 
         switch (intStepNo)
         {
             case 1:
-                rVal = -1;
-                rDir = 2;
+                type = -1;
+                index = 2;
                 // Same six-step shape as Strategy_7, with the last message marking the opposite
                 // hand.
                 maxStrategySteps = 6;
@@ -410,24 +410,24 @@ public partial class Technique : MonoBehaviour
                 }
                 break;
             case 2:
-                rVal = 3;
-                rDir = 2;
+                type = 3;
+                index = 2;
                 break;
             case 3:
-                rVal = 1;
-                rDir = 2;
+                type = 1;
+                index = 2;
                 break;
             case 4:
-                rVal = 2;
-                rDir = 2;
+                type = 2;
+                index = 2;
                 break;
             case 5:
-                rVal = 3;
-                rDir = 2;
+                type = 3;
+                index = 2;
                 break;
             case 6:
-                rVal = -2;
-                rDir = 2;
+                type = -2;
+                index = 2;
                 if (isPlayB)
                 {
                     DisplayMessage("The target cube is at the top corner: opposite hand!", "対象キューブが上段コーナーにある場合：勝手違い！");
@@ -438,22 +438,22 @@ public partial class Technique : MonoBehaviour
                 }
                 break;
         }
-        // rVal is negated for backward play so this step undoes its forward turn.
-        if (isPlayB) rVal *= -1;
-        SetRotateVector90(rVal, rDir);
+        // type is negated for backward play so this step undoes its forward turn.
+        if (isPlayB) type *= -1;
+        SetRotateVector90(type, index);
     }
 
     private void Strategy_9(int intStepNo, bool isPlayB)
     {
-        int rVal = 0;
-        int rDir = 0;
+        int type = 0;
+        int index = 0;
 
         switch (intStepNo)
         {
             case 1:
-                rVal = 1;
-                rDir = 2;
-                // Six steps that alternate between rDir 2 and rDir 1.
+                type = 1;
+                index = 2;
+                // Six steps that alternate between index 2 and index 1.
                 maxStrategySteps = 6;
                 if (isPlayB)
                 {
@@ -467,24 +467,24 @@ public partial class Technique : MonoBehaviour
                 }
                 break;
             case 2:
-                rVal = -3;
-                rDir = 1;
+                type = -3;
+                index = 1;
                 break;
             case 3:
-                rVal = -1;
-                rDir = 2;
+                type = -1;
+                index = 2;
                 break;
             case 4:
-                rVal = 2;
-                rDir = 1;
+                type = 2;
+                index = 1;
                 break;
             case 5:
-                rVal = 3;
-                rDir = 2;
+                type = 3;
+                index = 2;
                 break;
             case 6:
-                rVal = -2;
-                rDir = 1;
+                type = -2;
+                index = 1;
                 if (isPlayB)
                 {
                     DisplayMessage("The target cube is at the top side!", "対象キューブが上段側面にある場合！");
@@ -495,7 +495,7 @@ public partial class Technique : MonoBehaviour
                 }
                 break;
         }
-        if (isPlayB) rVal *= -1;
+        if (isPlayB) type *= -1;
         // Step 5 is the only half turn. All other listed steps are quarter turns.
         switch (intStepNo)
         {
@@ -504,24 +504,24 @@ public partial class Technique : MonoBehaviour
             case 3:
             case 4:
             case 6:
-                SetRotateVector90(rVal, rDir);
+                SetRotateVector90(type, index);
                 break;
             case 5:
-                SetRotateVector180(rVal, rDir);
+                SetRotateVector180(type, index);
                 break;
         }
     }
 
     private void Strategy_10(int intStepNo, bool isPlayB)
     {
-        int rVal = 0;
-        int rDir = 0;
+        int type = 0;
+        int index = 0;
 
         switch (intStepNo)
         {
             case 1:
-                rVal = -1;
-                rDir = 1;
+                type = -1;
+                index = 1;
                 maxStrategySteps = 6;
                 if (isPlayB)
                 {
@@ -537,24 +537,24 @@ public partial class Technique : MonoBehaviour
                 }
                 break;
             case 2:
-                rVal = 2;
-                rDir = 1;
+                type = 2;
+                index = 1;
                 break;
             case 3:
-                rVal = 3;
-                rDir = 2;
+                type = 3;
+                index = 2;
                 break;
             case 4:
-                rVal = -2;
-                rDir = 1;
+                type = -2;
+                index = 1;
                 break;
             case 5:
-                rVal = -3;
-                rDir = 2;
+                type = -3;
+                index = 2;
                 break;
             case 6:
-                rVal = 1;
-                rDir = 1;
+                type = 1;
+                index = 1;
                 if (isPlayB)
                 {
                     DisplayMessage("Exchange neighbor top side cubes!", "上段側面の隣のキューブを交換する！");
@@ -567,7 +567,7 @@ public partial class Technique : MonoBehaviour
                 }
                 break;
         }
-        if (isPlayB) rVal *= -1;
+        if (isPlayB) type *= -1;
         // Step 5 is a half turn; every other listed step is a quarter turn.
         switch (intStepNo)
         {
@@ -576,24 +576,24 @@ public partial class Technique : MonoBehaviour
             case 3:
             case 4:
             case 6:
-                SetRotateVector90(rVal, rDir);
+                SetRotateVector90(type, index);
                 break;
             case 5:
-                SetRotateVector180(rVal, rDir);
+                SetRotateVector180(type, index);
                 break;
         }
     }
 
     private void Strategy_11(int intStepNo, bool isPlayB)
     {
-        int rVal = 0;
-        int rDir = 0;
+        int type = 0;
+        int index = 0;
 
         switch (intStepNo)
         {
             case 1:
-                rVal = 2;
-                rDir = 1;
+                type = 2;
+                index = 1;
                 // Three steps, every one a half turn.
                 maxStrategySteps = 3;
                 if (isPlayB)
@@ -610,12 +610,12 @@ public partial class Technique : MonoBehaviour
                 }
                 break;
             case 2:
-                rVal = -3;
-                rDir = 2;
+                type = -3;
+                index = 2;
                 break;
             case 3:
-                rVal = -2;
-                rDir = 1;
+                type = -2;
+                index = 1;
                 if (isPlayB)
                 {
                     DisplayMessage("Exchange opposed top side cubes!", "対向する上段側面のキューブを交換する！");
@@ -626,21 +626,21 @@ public partial class Technique : MonoBehaviour
                 }
                 break;
         }
-        if (isPlayB) rVal *= -1;
+        if (isPlayB) type *= -1;
         // This strategy always uses the half-turn call, so no per-step switch is needed.
-        SetRotateVector180(rVal, rDir);
+        SetRotateVector180(type, index);
     }
 
     private void Strategy_12(int intStepNo, bool isPlayB)
     {
-        int rVal = 0;
-        int rDir = 0;
+        int type = 0;
+        int index = 0;
 
         switch (intStepNo)
         {
             case 1:
-                rVal = 1;
-                rDir = 1;
+                type = 1;
+                index = 1;
                 // Uses the same step positions as Strategy_10, with some signs flipped, and is
                 // labelled as the opposite hand.
                 maxStrategySteps = 6;
@@ -656,24 +656,24 @@ public partial class Technique : MonoBehaviour
                 }
                 break;
             case 2:
-                rVal = 2;
-                rDir = 1;
+                type = 2;
+                index = 1;
                 break;
             case 3:
-                rVal = -3;
-                rDir = 2;
+                type = -3;
+                index = 2;
                 break;
             case 4:
-                rVal = -2;
-                rDir = 1;
+                type = -2;
+                index = 1;
                 break;
             case 5:
-                rVal = 3;
-                rDir = 2;
+                type = 3;
+                index = 2;
                 break;
             case 6:
-                rVal = -1;
-                rDir = 1;
+                type = -1;
+                index = 1;
                 if (isPlayB)
                 {
                     DisplayMessage("Exchange neighbor top side cubes: opposite hand!", "上段側面の隣のキューブを交換する：勝手違い！");
@@ -684,7 +684,7 @@ public partial class Technique : MonoBehaviour
                 }
                 break;
         }
-        if (isPlayB) rVal *= -1;
+        if (isPlayB) type *= -1;
         // Step 5 is the only half turn, matching Strategy_10.
         switch (intStepNo)
         {
@@ -693,24 +693,24 @@ public partial class Technique : MonoBehaviour
             case 3:
             case 4:
             case 6:
-                SetRotateVector90(rVal, rDir);
+                SetRotateVector90(type, index);
                 break;
             case 5:
-                SetRotateVector180(rVal, rDir);
+                SetRotateVector180(type, index);
                 break;
         }
     }
 
     private void Strategy_13(int intStepNo, bool isPlayB)
     {
-        int rVal = 0;
-        int rDir = 0;
+        int type = 0;
+        int index = 0;
 
         switch (intStepNo)
         {
             case 1:
-                rVal = 2;
-                rDir = 0;
+                type = 2;
+                index = 0;
                 // The first and fourth steps, (2, 0) and (-2, 0), undo each other around the
                 // middle three steps.
                 maxStrategySteps = 5;
@@ -726,20 +726,20 @@ public partial class Technique : MonoBehaviour
                 }
                 break;
             case 2:
-                rVal = -2;
-                rDir = 2;
+                type = -2;
+                index = 2;
                 break;
             case 3:
-                rVal = 3;
-                rDir = 2;
+                type = 3;
+                index = 2;
                 break;
             case 4:
-                rVal = -2;
-                rDir = 0;
+                type = -2;
+                index = 0;
                 break;
             case 5:
-                rVal = 2;
-                rDir = 2;
+                type = 2;
+                index = 2;
                 if (isPlayB)
                 {
                     DisplayMessage("Exchange opposed top corner cubes!", "対向する上段コーナーキューブを交換する！");
@@ -750,7 +750,7 @@ public partial class Technique : MonoBehaviour
                 }
                 break;
         }
-        if (isPlayB) rVal *= -1;
+        if (isPlayB) type *= -1;
         // Step 3 is the only half turn.
         switch (intStepNo)
         {
@@ -758,24 +758,24 @@ public partial class Technique : MonoBehaviour
             case 2:
             case 4:
             case 5:
-                SetRotateVector90(rVal, rDir);
+                SetRotateVector90(type, index);
                 break;
             case 3:
-                SetRotateVector180(rVal, rDir);
+                SetRotateVector180(type, index);
                 break;
         }
     }
 
     private void Strategy_14(int intStepNo, bool isPlayB)
     {
-        int rVal = 0;
-        int rDir = 0;
+        int type = 0;
+        int index = 0;
 
         switch (intStepNo)
         {
             case 1:
-                rVal = 1;
-                rDir = 0;
+                type = 1;
+                index = 0;
                 // Nine quarter turns. Steps 1, 3, 7 and 9 alternate between (1, 0) and (-1, 0).
                 maxStrategySteps = 9;
                 if (isPlayB)
@@ -790,36 +790,36 @@ public partial class Technique : MonoBehaviour
                 }
                 break;
             case 2:
-                rVal = -3;
-                rDir = 2;
+                type = -3;
+                index = 2;
                 break;
             case 3:
-                rVal = -1;
-                rDir = 0;
+                type = -1;
+                index = 0;
                 break;
             case 4:
-                rVal = 1;
-                rDir = 2;
+                type = 1;
+                index = 2;
                 break;
             case 5:
-                rVal = 3;
-                rDir = 2;
+                type = 3;
+                index = 2;
                 break;
             case 6:
-                rVal = -1;
-                rDir = 2;
+                type = -1;
+                index = 2;
                 break;
             case 7:
-                rVal = 1;
-                rDir = 0;
+                type = 1;
+                index = 0;
                 break;
             case 8:
-                rVal = -3;
-                rDir = 2;
+                type = -3;
+                index = 2;
                 break;
             case 9:
-                rVal = -1;
-                rDir = 0;
+                type = -1;
+                index = 0;
                 if (isPlayB)
                 {
                     DisplayMessage("Exchange neighbor top corner cubes!", "隣の上段コーナーキューブを交換する！");
@@ -830,21 +830,21 @@ public partial class Technique : MonoBehaviour
                 }
                 break;
         }
-        if (isPlayB) rVal *= -1;
+        if (isPlayB) type *= -1;
         // Every step is a quarter turn, so the rotate call needs no switch.
-        SetRotateVector90(rVal, rDir);
+        SetRotateVector90(type, index);
     }
 
     private void Strategy_15(int intStepNo, bool isPlayB)
     {
-        int rVal = 0;
-        int rDir = 0;
+        int type = 0;
+        int index = 0;
 
         switch (intStepNo)
         {
             case 1:
-                rVal = -3;
-                rDir = 1;
+                type = -3;
+                index = 1;
                 // A single-step strategy: step 1 is both the first and last step, so no completion
                 // message is shown.
                 maxStrategySteps = 1;
@@ -860,21 +860,21 @@ public partial class Technique : MonoBehaviour
                 }
                 break;
         }
-        if (isPlayB) rVal *= -1;
-        // rVal is negated for backward play, so the one step can be undone.
-        SetRotateVector90(rVal, rDir);
+        if (isPlayB) type *= -1;
+        // type is negated for backward play, so the one step can be undone.
+        SetRotateVector90(type, index);
     }
 
     private void Strategy_16(int intStepNo, bool isPlayB)
     {
-        int rVal = 0;
-        int rDir = 0;
+        int type = 0;
+        int index = 0;
 
         switch (intStepNo)
         {
             case 1:
-                rVal = -3;
-                rDir = 2;
+                type = -3;
+                index = 2;
                 // Nine steps. Step 8 ends the first phase and step 9 finishes the exchange, so
                 // both carry paired messages.
                 maxStrategySteps = 9;
@@ -890,32 +890,32 @@ public partial class Technique : MonoBehaviour
                 }
                 break;
             case 2:
-                rVal = 2;
-                rDir = 0;
+                type = 2;
+                index = 0;
                 break;
             case 3:
-                rVal = 3;
-                rDir = 2;
+                type = 3;
+                index = 2;
                 break;
             case 4:
-                rVal = -2;
-                rDir = 0;
+                type = -2;
+                index = 0;
                 break;
             case 5:
-                rVal = 3;
-                rDir = 2;
+                type = 3;
+                index = 2;
                 break;
             case 6:
-                rVal = 1;
-                rDir = 2;
+                type = 1;
+                index = 2;
                 break;
             case 7:
-                rVal = -3;
-                rDir = 2;
+                type = -3;
+                index = 2;
                 break;
             case 8:
-                rVal = -1;
-                rDir = 2;
+                type = -1;
+                index = 2;
                 // Step 8 is a phase boundary: backward play names the goal, and forward play
                 // reports that the lower move is done.
                 if (isPlayB)
@@ -928,8 +928,8 @@ public partial class Technique : MonoBehaviour
                 }
                 break;
             case 9:
-                rVal = 3;
-                rDir = 2;
+                type = 3;
+                index = 2;
                 // The message shown when leaving step 9 backwards matches the forward message of
                 // step 8, so the hint stays consistent at the phase boundary.
                 if (isPlayB)
@@ -942,30 +942,30 @@ public partial class Technique : MonoBehaviour
                 }
                 break;
         }
-        if (isPlayB) rVal *= -1;
+        if (isPlayB) type *= -1;
         // Only step 9 is a half turn. The default branch makes every other step, including any
         // unlisted number, a quarter turn.
         switch (intStepNo)
         {
             case 9:
-                SetRotateVector180(rVal, rDir);
+                SetRotateVector180(type, index);
                 break;
             default:
-                SetRotateVector90(rVal, rDir);
+                SetRotateVector90(type, index);
                 break;
         }
     }
 
     private void Strategy_17(int intStepNo, bool isPlayB)
     {
-        int rVal = 0;
-        int rDir = 0;
+        int type = 0;
+        int index = 0;
 
         switch (intStepNo)
         {
             case 1:
-                rVal = 3;
-                rDir = 2;
+                type = 3;
+                index = 2;
                 // Mirror of Strategy_16 for the left-hand lower move, with the same nine-step and
                 // two-phase shape.
                 maxStrategySteps = 9;
@@ -981,32 +981,32 @@ public partial class Technique : MonoBehaviour
                 }
                 break;
             case 2:
-                rVal = 1;
-                rDir = 2;
+                type = 1;
+                index = 2;
                 break;
             case 3:
-                rVal = -3;
-                rDir = 2;
+                type = -3;
+                index = 2;
                 break;
             case 4:
-                rVal = -1;
-                rDir = 2;
+                type = -1;
+                index = 2;
                 break;
             case 5:
-                rVal = -3;
-                rDir = 2;
+                type = -3;
+                index = 2;
                 break;
             case 6:
-                rVal = 2;
-                rDir = 0;
+                type = 2;
+                index = 0;
                 break;
             case 7:
-                rVal = 3;
-                rDir = 2;
+                type = 3;
+                index = 2;
                 break;
             case 8:
-                rVal = -2;
-                rDir = 0;
+                type = -2;
+                index = 0;
                 // The step 8 messages mark the end of the left lower move, paired with step 9 in
                 // the same way as in Strategy_16.
                 if (isPlayB)
@@ -1019,8 +1019,8 @@ public partial class Technique : MonoBehaviour
                 }
                 break;
             case 9:
-                rVal = 3;
-                rDir = 2;
+                type = 3;
+                index = 2;
                 if (isPlayB)
                 {
                     DisplayMessage("Complete the left lower move of top side cube!", "上段側面キューブの左下移動が完了！");
@@ -1031,29 +1031,29 @@ public partial class Technique : MonoBehaviour
                 }
                 break;
         }
-        if (isPlayB) rVal *= -1;
+        if (isPlayB) type *= -1;
         // Only step 9 is a half turn; all others fall to the quarter-turn default.
         switch (intStepNo)
         {
             case 9:
-                SetRotateVector180(rVal, rDir);
+                SetRotateVector180(type, index);
                 break;
             default:
-                SetRotateVector90(rVal, rDir);
+                SetRotateVector90(type, index);
                 break;
         }
     }
 
     private void Strategy_18(int intStepNo, bool isPlayB)
     {
-        int rVal = 0;
-        int rDir = 0;
+        int type = 0;
+        int index = 0;
 
         switch (intStepNo)
         {
             case 1:
-                rVal = 1;
-                rDir = 2;
+                type = 1;
+                index = 2;
                 // Sixteen steps. Steps 10 to 16 repeat the moves of steps 1 to 7 exactly, so the
                 // first phase's turns are played a second time.
                 maxStrategySteps = 16;
@@ -1079,34 +1079,34 @@ public partial class Technique : MonoBehaviour
                 }
                 break;
             case 2:
-                rVal = -3;
-                rDir = 2;
+                type = -3;
+                index = 2;
                 break;
             case 3:
-                rVal = -1;
-                rDir = 2;
+                type = -1;
+                index = 2;
                 break;
             case 4:
-                rVal = -3;
-                rDir = 2;
+                type = -3;
+                index = 2;
                 break;
             case 5:
-                rVal = 2;
-                rDir = 0;
+                type = 2;
+                index = 0;
                 break;
             case 6:
-                rVal = 3;
-                rDir = 2;
+                type = 3;
+                index = 2;
                 break;
             case 7:
-                rVal = -2;
-                rDir = 0;
+                type = -2;
+                index = 0;
                 break;
             case 8:
-                rVal = 3;
-                rDir = 2;
+                type = 3;
+                index = 2;
                 // Step 8 is a half turn and step 9 a quarter turn, both of (3, 2). Together they
-                // give three quarter turns of the same rVal and rDir.
+                // give three quarter turns of the same type and index.
                 if (isPlayB)
                 {
                     DisplayMessage("Move the target cube to top right side at first!", "まず、対象キューブを右上段側面へ移動！");
@@ -1117,8 +1117,8 @@ public partial class Technique : MonoBehaviour
                 }
                 break;
             case 9:
-                rVal = 3;
-                rDir = 2;
+                type = 3;
+                index = 2;
                 // Step 9 opens the second phase. Its forward message says the remaining steps
                 // reuse the C-3 rotations.
                 if (isPlayB)
@@ -1131,33 +1131,33 @@ public partial class Technique : MonoBehaviour
                 }
                 break;
             case 10:
-                rVal = 1;
-                rDir = 2;
+                type = 1;
+                index = 2;
                 break;
             case 11:
-                rVal = -3;
-                rDir = 2;
+                type = -3;
+                index = 2;
                 break;
             case 12:
-                rVal = -1;
-                rDir = 2;
+                type = -1;
+                index = 2;
                 break;
             case 13:
-                rVal = -3;
-                rDir = 2;
+                type = -3;
+                index = 2;
                 break;
             case 14:
-                rVal = 2;
-                rDir = 0;
+                type = 2;
+                index = 0;
                 break;
             case 15:
-                rVal = 3;
-                rDir = 2;
+                type = 3;
+                index = 2;
                 break;
             // Step 16 closes the repeat of steps 1 to 7 and carries the completion message.
             case 16:
-                rVal = -2;
-                rDir = 0;
+                type = -2;
+                index = 0;
                 if (isPlayB)
                 {
                     DisplayMessage("Move of the target cube with the C-3 steps!", "C-3と同じ回転で対象キューブを元の位置へ戻す！");
@@ -1168,29 +1168,29 @@ public partial class Technique : MonoBehaviour
                 }
                 break;
         }
-        if (isPlayB) rVal *= -1;
+        if (isPlayB) type *= -1;
         // Only step 8 is a half turn. Everything else uses the quarter-turn default.
         switch (intStepNo)
         {
             case 8:
-                SetRotateVector180(rVal, rDir);
+                SetRotateVector180(type, index);
                 break;
             default:
-                SetRotateVector90(rVal, rDir);
+                SetRotateVector90(type, index);
                 break;
         }
     }
 
     private void Strategy_19(int intStepNo, bool isPlayB)
     {
-        int rVal = 0;
-        int rDir = 0;
+        int type = 0;
+        int index = 0;
 
         switch (intStepNo)
         {
             case 1:
-                rVal = 2;
-                rDir = 2;
+                type = 2;
+                index = 2;
                 // Same sixteen-step shape as Strategy_18 for the opposite hand. Steps 10 to 16
                 // repeat steps 1 to 7 here as well.
                 maxStrategySteps = 16;
@@ -1212,34 +1212,34 @@ public partial class Technique : MonoBehaviour
                 }
                 break;
             case 2:
-                rVal = -3;
-                rDir = 2;
+                type = -3;
+                index = 2;
                 break;
             case 3:
-                rVal = -2;
-                rDir = 2;
+                type = -2;
+                index = 2;
                 break;
             case 4:
-                rVal = -3;
-                rDir = 2;
+                type = -3;
+                index = 2;
                 break;
             case 5:
-                rVal = -1;
-                rDir = 2;
+                type = -1;
+                index = 2;
                 break;
             case 6:
-                rVal = 3;
-                rDir = 2;
+                type = 3;
+                index = 2;
                 break;
             case 7:
-                rVal = 1;
-                rDir = 2;
+                type = 1;
+                index = 2;
                 break;
             // As in Strategy_18, step 8 is a half turn of (3, 2) and step 9 a quarter turn of (3,
             // 2).
             case 8:
-                rVal = 3;
-                rDir = 2;
+                type = 3;
+                index = 2;
                 if (isPlayB)
                 {
                     DisplayMessage("Move the target cube to top right side at first!", "まず、対象キューブを右上段側面へ移動！");
@@ -1250,8 +1250,8 @@ public partial class Technique : MonoBehaviour
                 }
                 break;
             case 9:
-                rVal = 3;
-                rDir = 2;
+                type = 3;
+                index = 2;
                 if (isPlayB)
                 {
                     DisplayMessage("Complete the move of the target cube to top right side!", "対象キューブが右上段側面へ移動完了！");
@@ -1262,32 +1262,32 @@ public partial class Technique : MonoBehaviour
                 }
                 break;
             case 10:
-                rVal = 2;
-                rDir = 2;
+                type = 2;
+                index = 2;
                 break;
             case 11:
-                rVal = -3;
-                rDir = 2;
+                type = -3;
+                index = 2;
                 break;
             case 12:
-                rVal = -2;
-                rDir = 2;
+                type = -2;
+                index = 2;
                 break;
             case 13:
-                rVal = -3;
-                rDir = 2;
+                type = -3;
+                index = 2;
                 break;
             case 14:
-                rVal = -1;
-                rDir = 2;
+                type = -1;
+                index = 2;
                 break;
             case 15:
-                rVal = 3;
-                rDir = 2;
+                type = 3;
+                index = 2;
                 break;
             case 16:
-                rVal = 1;
-                rDir = 2;
+                type = 1;
+                index = 2;
                 if (isPlayB)
                 {
                     DisplayMessage("Move of the target cube with the C-3 steps!", "C-3と同じ回転で対象キューブを元の位置へ戻す！");
@@ -1298,29 +1298,29 @@ public partial class Technique : MonoBehaviour
                 }
                 break;
         }
-        if (isPlayB) rVal *= -1;
+        if (isPlayB) type *= -1;
         // Only step 8 is a half turn.
         switch (intStepNo)
         {
             case 8:
-                SetRotateVector180(rVal, rDir);
+                SetRotateVector180(type, index);
                 break;
             default:
-                SetRotateVector90(rVal, rDir);
+                SetRotateVector90(type, index);
                 break;
         }
     }
 
     private void Strategy_20(int intStepNo, bool isPlayB)
     {
-        int rVal = 0;
-        int rDir = 0;
+        int type = 0;
+        int index = 0;
 
         switch (intStepNo)
         {
             case 1:
-                rVal = 1;
-                rDir = 2;
+                type = 1;
+                index = 2;
                 // The three arrows are shown and hidden together on step 1, so all three share the
                 // same visibility.
                 maxStrategySteps = 6;
@@ -1338,24 +1338,24 @@ public partial class Technique : MonoBehaviour
                 }
                 break;
             case 2:
-                rVal = 3;
-                rDir = 2;
+                type = 3;
+                index = 2;
                 break;
             case 3:
-                rVal = 2;
-                rDir = 2;
+                type = 2;
+                index = 2;
                 break;
             case 4:
-                rVal = -3;
-                rDir = 2;
+                type = -3;
+                index = 2;
                 break;
             case 5:
-                rVal = -2;
-                rDir = 2;
+                type = -2;
+                index = 2;
                 break;
             case 6:
-                rVal = -1;
-                rDir = 2;
+                type = -1;
+                index = 2;
                 // The move list is identical to Strategy_21. The two strategies differ only in
                 // their messages.
                 if (isPlayB)
@@ -1368,21 +1368,21 @@ public partial class Technique : MonoBehaviour
                 }
                 break;
         }
-        if (isPlayB) rVal *= -1;
-        // All six steps are quarter turns about rDir 2.
-        SetRotateVector90(rVal, rDir);
+        if (isPlayB) type *= -1;
+        // All six steps are quarter turns about index 2.
+        SetRotateVector90(type, index);
     }
 
     private void Strategy_21(int intStepNo, bool isPlayB)
     {
-        int rVal = 0;
-        int rDir = 0;
+        int type = 0;
+        int index = 0;
 
         switch (intStepNo)
         {
             case 1:
-                rVal = 1;
-                rDir = 2;
+                type = 1;
+                index = 2;
                 maxStrategySteps = 6;
                 if (isPlayB)
                 {
@@ -1398,24 +1398,24 @@ public partial class Technique : MonoBehaviour
                 }
                 break;
             case 2:
-                rVal = 3;
-                rDir = 2;
+                type = 3;
+                index = 2;
                 break;
             case 3:
-                rVal = 2;
-                rDir = 2;
+                type = 2;
+                index = 2;
                 break;
             case 4:
-                rVal = -3;
-                rDir = 2;
+                type = -3;
+                index = 2;
                 break;
             case 5:
-                rVal = -2;
-                rDir = 2;
+                type = -2;
+                index = 2;
                 break;
             case 6:
-                rVal = -1;
-                rDir = 2;
+                type = -1;
+                index = 2;
                 if (isPlayB)
                 {
                     DisplayMessage("Make L Strategy from I with the same rotation D-1.!", "D-1 と同じ回転でＩからＬパターンを作る！");
@@ -1426,21 +1426,21 @@ public partial class Technique : MonoBehaviour
                 }
                 break;
         }
-        if (isPlayB) rVal *= -1;
+        if (isPlayB) type *= -1;
         // Every step is a quarter turn.
-        SetRotateVector90(rVal, rDir);
+        SetRotateVector90(type, index);
     }
 
     private void Strategy_22(int intStepNo, bool isPlayB)
     {
-        int rVal = 0;
-        int rDir = 0;
+        int type = 0;
+        int index = 0;
 
         switch (intStepNo)
         {
             case 1:
-                rVal = 3;
-                rDir = 2;
+                type = 3;
+                index = 2;
                 // Seven steps: an initial half turn, then the six turns of Strategy_20 as steps 2
                 // to 7.
                 maxStrategySteps = 7;
@@ -1462,8 +1462,8 @@ public partial class Technique : MonoBehaviour
                 }
                 break;
             case 2:
-                rVal = 1;
-                rDir = 2;
+                type = 1;
+                index = 2;
                 // Step 2 is where the initial half turn ends and the repeated sequence starts, so
                 // its messages mark that boundary.
                 if (isPlayB)
@@ -1476,24 +1476,24 @@ public partial class Technique : MonoBehaviour
                 }
                 break;
             case 3:
-                rVal = 3;
-                rDir = 2;
+                type = 3;
+                index = 2;
                 break;
             case 4:
-                rVal = 2;
-                rDir = 2;
+                type = 2;
+                index = 2;
                 break;
             case 5:
-                rVal = -3;
-                rDir = 2;
+                type = -3;
+                index = 2;
                 break;
             case 6:
-                rVal = -2;
-                rDir = 2;
+                type = -2;
+                index = 2;
                 break;
             case 7:
-                rVal = -1;
-                rDir = 2;
+                type = -1;
+                index = 2;
                 if (isPlayB)
                 {
                     DisplayMessage("Make a cross Strategy with the same rotation D-1 after that.", "後は D-1 と同じ回転で十字を作る。");
@@ -1504,29 +1504,29 @@ public partial class Technique : MonoBehaviour
                 }
                 break;
         }
-        if (isPlayB) rVal *= -1;
+        if (isPlayB) type *= -1;
         // Only step 1 is a half turn. With the default branch, steps 2 to 7 are quarter turns.
         switch (intStepNo)
         {
             case 1:
-                SetRotateVector180(rVal, rDir);
+                SetRotateVector180(type, index);
                 break;
             default:
-                SetRotateVector90(rVal, rDir);
+                SetRotateVector90(type, index);
                 break;
         }
     }
 
     private void Strategy_23(int intStepNo, bool isPlayB)
     {
-        int rVal = 0;
-        int rDir = 0;
+        int type = 0;
+        int index = 0;
 
         switch (intStepNo)
         {
             case 1:
-                rVal = -1;
-                rDir = 0;
+                type = -1;
+                index = 0;
                 // Ten quarter turns. The markers and the start message are tied to step 1.
                 maxStrategySteps = 10;
                 if (isPlayB)
@@ -1544,36 +1544,36 @@ public partial class Technique : MonoBehaviour
                 }
                 break;
             case 2:
-                rVal = -1;
-                rDir = 2;
+                type = -1;
+                index = 2;
                 break;
             case 3:
-                rVal = 3;
-                rDir = 2;
+                type = 3;
+                index = 2;
                 break;
             case 4:
-                rVal = 1;
-                rDir = 0;
+                type = 1;
+                index = 0;
                 break;
             case 5:
-                rVal = -3;
-                rDir = 2;
+                type = -3;
+                index = 2;
                 break;
             case 6:
-                rVal = 1;
-                rDir = 2;
+                type = 1;
+                index = 2;
                 break;
             case 7:
-                rVal = 3;
-                rDir = 2;
+                type = 3;
+                index = 2;
                 break;
             case 8:
-                rVal = -1;
-                rDir = 0;
+                type = -1;
+                index = 0;
                 break;
             case 9:
-                rVal = -3;
-                rDir = 2;
+                type = -3;
+                index = 2;
                 if (isPlayB)
                 {
                     // The step 9 message is only shown for backward play, so returning past step
@@ -1582,27 +1582,27 @@ public partial class Technique : MonoBehaviour
                 }
                 break;
             case 10:
-                rVal = 1;
-                rDir = 0;
+                type = 1;
+                index = 0;
                 // This message is set on step 10 whether playing forwards or backwards.
                 DisplayMessage("1 top corner is complete at least!", "少なくとも上1隅が完全に揃う！");
                 break;
         }
-        if (isPlayB) rVal *= -1;
-        // rVal is negated for backward play, and every step is a quarter turn.
-        SetRotateVector90(rVal, rDir);
+        if (isPlayB) type *= -1;
+        // type is negated for backward play, and every step is a quarter turn.
+        SetRotateVector90(type, index);
     }
 
     private void Strategy_24(int intStepNo, bool isPlayB)
     {
-        int rVal = 0;
-        int rDir = 0;
+        int type = 0;
+        int index = 0;
 
         switch (intStepNo)
         {
             case 1:
-                rVal = -2;
-                rDir = 0;
+                type = -2;
+                index = 0;
                 // Ten quarter turns for the clockwise three-corner exchange, laid out like
                 // Strategy_23.
                 maxStrategySteps = 10;
@@ -1621,62 +1621,62 @@ public partial class Technique : MonoBehaviour
                 }
                 break;
             case 2:
-                rVal = -2;
-                rDir = 2;
+                type = -2;
+                index = 2;
                 break;
             case 3:
-                rVal = -3;
-                rDir = 2;
+                type = -3;
+                index = 2;
                 break;
             case 4:
-                rVal = 2;
-                rDir = 2;
+                type = 2;
+                index = 2;
                 break;
             case 5:
-                rVal = 3;
-                rDir = 2;
+                type = 3;
+                index = 2;
                 break;
             case 6:
-                rVal = 2;
-                rDir = 0;
+                type = 2;
+                index = 0;
                 break;
             case 7:
-                rVal = -3;
-                rDir = 2;
+                type = -3;
+                index = 2;
                 break;
             case 8:
-                rVal = -2;
-                rDir = 2;
+                type = -2;
+                index = 2;
                 break;
             case 9:
-                rVal = 3;
-                rDir = 2;
+                type = 3;
+                index = 2;
                 if (isPlayB)
                 {
                     DisplayMessage("Clockwise exchange of top 3 cubes!", "上3隅のキューブを時計方向交換！");
                 }
                 break;
             case 10:
-                rVal = 2;
-                rDir = 2;
+                type = 2;
+                index = 2;
                 // This message is set on step 10 in both directions, as in Strategy_23.
                 DisplayMessage("1 top corner is complete at least!", "少なくとも上1隅が完全に揃う！");
                 break;
         }
-        if (isPlayB) rVal *= -1;
-        SetRotateVector90(rVal, rDir);
+        if (isPlayB) type *= -1;
+        SetRotateVector90(type, index);
     }
 
     private void Strategy_25(int intStepNo, bool isPlayB)
     {
-        int rVal = 0;
-        int rDir = 0;
+        int type = 0;
+        int index = 0;
 
         switch (intStepNo)
         {
             case 1:
-                rVal = -3;
-                rDir = 2;
+                type = -3;
+                index = 2;
                 // Eleven steps: step 1 adds a quarter turn of (-3, 2), and steps 2 to 11 repeat
                 // the ten turns of Strategy_23 exactly.
                 maxStrategySteps = 11;
@@ -1702,55 +1702,55 @@ public partial class Technique : MonoBehaviour
                 {
                     DisplayMessage("Counterclockwise exchange of top 3 cubes!", "後は上3隅のキューブを反時計方向交換！");
                 }
-                rVal = -1;
-                rDir = 0;
+                type = -1;
+                index = 0;
                 break;
             case 3:
-                rVal = -1;
-                rDir = 2;
+                type = -1;
+                index = 2;
                 break;
             case 4:
-                rVal = 3;
-                rDir = 2;
+                type = 3;
+                index = 2;
                 break;
             case 5:
-                rVal = 1;
-                rDir = 0;
+                type = 1;
+                index = 0;
                 break;
             case 6:
-                rVal = -3;
-                rDir = 2;
+                type = -3;
+                index = 2;
                 break;
             case 7:
-                rVal = 1;
-                rDir = 2;
+                type = 1;
+                index = 2;
                 break;
             case 8:
-                rVal = 3;
-                rDir = 2;
+                type = 3;
+                index = 2;
                 break;
             case 9:
-                rVal = -1;
-                rDir = 0;
+                type = -1;
+                index = 0;
                 break;
             case 10:
-                rVal = -3;
-                rDir = 2;
+                type = -3;
+                index = 2;
                 if (isPlayB)
                 {
                     DisplayMessage("Counterclockwise exchange of top 3 cubes!", "上3隅のキューブを反時計方向交換！");
                 }
                 break;
             case 11:
-                rVal = 1;
-                rDir = 0;
+                type = 1;
+                index = 0;
                 // This message is set on step 11 in both directions, matching step 10 of
                 // Strategy_23.
                 DisplayMessage("1 top corner is complete at least!", "少なくとも上1隅が完全に揃う！");
                 break;
         }
-        if (isPlayB) rVal *= -1;
-        // Every step is a quarter turn, reversed by negating rVal for backward play.
-        SetRotateVector90(rVal, rDir);
+        if (isPlayB) type *= -1;
+        // Every step is a quarter turn, reversed by negating type for backward play.
+        SetRotateVector90(type, index);
     }
 }
