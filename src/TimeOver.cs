@@ -18,8 +18,6 @@ public class TimeOver : MonoBehaviour
 	// Use this for initialization
 	void Start () 
 	{
-		// Runs a click handler so the button images match the saved mute flag. It needs the
-		// buttons found just above.
 		Screen.orientation = ScreenOrientation.Portrait;
 		UnityEngine.Random.seed = Environment.TickCount;
 
@@ -29,6 +27,8 @@ public class TimeOver : MonoBehaviour
 		InitButton = GameObject.Find("InitButton").GetComponent<Button>();
 		SoundButton = GameObject.Find("SoundButton").GetComponent<Button>();
 		MuteButton = GameObject.Find("MuteButton").GetComponent<Button>();
+		// Runs a click handler so the button images match the saved mute flag. It needs the
+		// buttons found just above.
 		if(StartUP.IsMute)
 		{
 			SoundButton_Clicked();
